@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GameManager : MonoBehaviour {
+  public static bool altimeterBool = true;
+}
