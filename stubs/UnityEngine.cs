@@ -48,10 +48,11 @@ public enum KeyCode { C, F }
 public class Object {
   public string name;
   public static implicit operator bool(Object o) => o is not null;
-  public static void Destroy(Object obj) => GameObject.all.Remove(obj as GameObject ?? ((Component)obj).gameObject);
+  static GameObject Owner(Object obj) => obj as GameObject ?? ((Component)obj).gameObject;
+  public static void Destroy(Object obj) => GameObject.all.Remove(Owner(obj));
 
   public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-    var source = original as GameObject ?? ((Component)original).gameObject;
+    var source = Owner(original);
     var clone = new GameObject(source.name + "(Clone)") { transform = { position = position, rotation = rotation } };
     foreach (var component in source.components) {
       var copy = (Component)component.MemberwiseClone();
