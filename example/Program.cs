@@ -48,12 +48,12 @@ public static class Program {
     launcher.gunparticle = Prefab("Bullet");
     launcher.gunparticle.AddComponent<SimpleBullet>();
 
-    var gunship = (GameObject)Object.Instantiate(scout, Vector3.zero, Quaternion.identity);
+    var gunship = Object.Instantiate(scout, Vector3.zero, Quaternion.identity);
     gunship.name = "Gunship";
     gunship.SetActive(false);
     var change = Place("Hangar", 0, 0, 0).AddComponent<Helichange>();
     change.HelicopterPrefabs = new[] { scout, gunship };
-    change.HelicopterDefault = (GameObject)Object.Instantiate(gunship, new Vector3(0, 5, 0), Quaternion.identity);
+    change.HelicopterDefault = Object.Instantiate(gunship, new Vector3(0, 5, 0), Quaternion.identity);
     return change;
   }
 

@@ -23,7 +23,7 @@ public class Helichange : MonoBehaviour {
       // its position is still valid here.
       Currenthelip = HelicopterDefault.transform;
       Destroy(HelicopterDefault);
-      HelicopterDefault = (GameObject)Instantiate(HelicopterPrefabs[CurrentHelicopter], Currenthelip.position, Currenthelip.rotation);
+      HelicopterDefault = Instantiate(HelicopterPrefabs[CurrentHelicopter], Currenthelip.position, Currenthelip.rotation);
       // The index wraps to 0 after the last prefab, so C presses cycle through the prefabs in
       // order.
       CurrentHelicopter += 1;

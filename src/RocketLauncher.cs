@@ -34,7 +34,7 @@ public class RocketLauncher : MonoBehaviour {
         {
           timer = 0;
           Rigidbody rocketInstance = null;
-          rocketInstance = (Rigidbody) Instantiate(rocketPrefab, positionr.position, positionr.rotation);
+          rocketInstance = Instantiate(rocketPrefab, positionr.position, positionr.rotation);
           rocketInstance.AddForce(positionr.forward * 2500);
           GetComponent<AudioSource>().PlayOneShot(launchsound);
         }
@@ -61,13 +61,13 @@ public class RocketLauncher : MonoBehaviour {
       if(rayHit.collider.GetComponent<Rigidbody>())
       {
         Quaternion nRotation = new Quaternion(rayHit.normal.z, rayHit.normal.y, -rayHit.normal.x, 1);
-        GameObject nInstance = (GameObject) Instantiate(gunhit, rayHit.point, nRotation);
+        GameObject nInstance = Instantiate(gunhit, rayHit.point, nRotation);
         rayHit.collider.GetComponent<Rigidbody>().AddForceAtPosition(transform.forward * 100, rayHit.point);
       }
       else
       {
         Quaternion nRotation = new Quaternion(rayHit.normal.z, rayHit.normal.y, -rayHit.normal.x, 1);
-        GameObject nInstance = (GameObject) Instantiate(gunhit, rayHit.point, nRotation);
+        GameObject nInstance = Instantiate(gunhit, rayHit.point, nRotation);
       }
     }
     

@@ -34,7 +34,7 @@ public class rocket : MonoBehaviour {
 	
 	
 			
-		scorchMark = (GameObject)Instantiate(scorchMark, Vector3.zero, Quaternion.identity);
+		scorchMark = Instantiate(scorchMark, Vector3.zero, Quaternion.identity);
 		scorchMark.transform.position = pos;
 		scorchMark.transform.Translate(Vector3.up);
 		scorchMark.transform.rotation = rot;

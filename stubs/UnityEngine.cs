@@ -51,7 +51,7 @@ public class Object {
   static GameObject Owner(Object obj) => obj as GameObject ?? ((Component)obj).gameObject;
   public static void Destroy(Object obj) => GameObject.all.Remove(Owner(obj));
 
-  public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
+  public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
     var source = Owner(original);
     var clone = new GameObject(source.name + "(Clone)") { transform = { position = position, rotation = rotation } };
     foreach (var component in source.components) {
@@ -62,7 +62,7 @@ public class Object {
       clone.components.Add(copy);
     }
     foreach (var message in GameObject.wake) clone.SendMessage(message);
-    return original is GameObject ? clone : clone.GetComponent(original.GetType());
+    return (T)(original is GameObject ? clone : clone.GetComponent(original.GetType()) as Object);
   }
 }
 
