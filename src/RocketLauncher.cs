@@ -33,8 +33,7 @@ public class RocketLauncher : MonoBehaviour {
         if(!Helispark.state)
         {
           timer = 0;
-          Rigidbody rocketInstance = null;
-          rocketInstance = Instantiate(rocketPrefab, positionr.position, positionr.rotation);
+          Rigidbody rocketInstance = Instantiate(rocketPrefab, positionr.position, positionr.rotation);
           rocketInstance.AddForce(positionr.forward * 2500);
           GetComponent<AudioSource>().PlayOneShot(launchsound);
         }
@@ -53,7 +52,6 @@ public class RocketLauncher : MonoBehaviour {
     GetComponent<AudioSource>().PlayOneShot(gunsound);
     
     RaycastHit rayHit;
-    rayHit = new RaycastHit();
     // The hit-scan reaches 50 units along the muzzle's forward direction.
     if (Physics.Raycast(positionr.position, positionr.forward, out rayHit, 50))
     {
@@ -61,13 +59,13 @@ public class RocketLauncher : MonoBehaviour {
       if(rayHit.collider.GetComponent<Rigidbody>())
       {
         Quaternion nRotation = new Quaternion(rayHit.normal.z, rayHit.normal.y, -rayHit.normal.x, 1);
-        GameObject nInstance = Instantiate(gunhit, rayHit.point, nRotation);
+        Instantiate(gunhit, rayHit.point, nRotation);
         rayHit.collider.GetComponent<Rigidbody>().AddForceAtPosition(transform.forward * 100, rayHit.point);
       }
       else
       {
         Quaternion nRotation = new Quaternion(rayHit.normal.z, rayHit.normal.y, -rayHit.normal.x, 1);
-        GameObject nInstance = Instantiate(gunhit, rayHit.point, nRotation);
+        Instantiate(gunhit, rayHit.point, nRotation);
       }
     }
     

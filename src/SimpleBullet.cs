@@ -22,6 +22,6 @@ public class SimpleBullet : MonoBehaviour {
     
     // The bullet is destroyed by whichever runs out first, its lifetime or its remaining distance.
     if (Time.time > spawnTime + lifeTime || dist < 0)
-      Destroy((gameObject));
+      Destroy(gameObject);
 	}
 }

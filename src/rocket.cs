@@ -43,9 +43,8 @@ public class rocket : MonoBehaviour {
 	
 	
 		// A random yaw between 0 and 90 degrees varies the look of repeated scorch marks.
-		float random = Random.Range(0f, 90f);
 		Vector3 eularAngles = scorchMark.transform.eulerAngles;
-		eularAngles.y = random;
+		eularAngles.y = Random.Range(0f, 90f);
         scorchMark.transform.eulerAngles = eularAngles;
 		
 		
