@@ -22,7 +22,7 @@ public class Altimeter : MonoBehaviour {
 
   public void Awake ()
   {
-    Helifin = (helifin) gameObject.GetComponent(typeof(helifin));
+    Helifin = gameObject.GetComponent<helifin>();
   }
 
     public void Update () {

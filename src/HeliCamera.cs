@@ -18,12 +18,12 @@ public class HeliCamera : MonoBehaviour {
     // Views by index: 0 back chase, 1 fixed seat, 2 left chase, 3 right chase.
     if(i == 0)
     {
-      ((SmoothFollow) GetComponent(typeof(SmoothFollow))).enabled = true;
-      ((SmoothFollow) GetComponent(typeof(SmoothFollow))).target = back;
+      GetComponent<SmoothFollow>().enabled = true;
+      GetComponent<SmoothFollow>().target = back;
     }
     else if(i == 1)
     {
-      ((SmoothFollow) GetComponent(typeof(SmoothFollow))).enabled = false;
+      GetComponent<SmoothFollow>().enabled = false;
       // With SmoothFollow off, the seat pose is copied every frame so the camera rides with the
       // cockpit.
       transform.position = seat.position;
@@ -31,13 +31,13 @@ public class HeliCamera : MonoBehaviour {
     }
     else if(i == 2)
     {
-      ((SmoothFollow) GetComponent(typeof(SmoothFollow))).enabled = true;
-      ((SmoothFollow) GetComponent(typeof(SmoothFollow))).target = left;
+      GetComponent<SmoothFollow>().enabled = true;
+      GetComponent<SmoothFollow>().target = left;
     }
     else if(i == 3)
     {
-      ((SmoothFollow) GetComponent(typeof(SmoothFollow))).enabled = true;
-      ((SmoothFollow) GetComponent(typeof(SmoothFollow))).target = right;
+      GetComponent<SmoothFollow>().enabled = true;
+      GetComponent<SmoothFollow>().target = right;
     }
 
     // Each request advances one view and is then cleared.

@@ -17,7 +17,7 @@ public class RocketLauncher : MonoBehaviour {
   
   public void Awake ()
   {
-    Helispark = (helispark) gameObject.GetComponent(typeof(helispark));
+    Helispark = gameObject.GetComponent<helispark>();
   }
 
 	void Update () {

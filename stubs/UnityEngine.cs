@@ -95,7 +95,6 @@ public class GameObject : Object {
 public class Component : Object {
   public GameObject gameObject;
   public Transform transform => gameObject.transform;
-  public Component GetComponent(Type type) => gameObject.GetComponent(type);
   public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 }
 
