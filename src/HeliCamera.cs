@@ -7,7 +7,7 @@ public class HeliCamera : MonoBehaviour {
 	public Transform right;
 	public Transform seat;
   [System.NonSerialized]
-  public static object camBool;
+  public static bool camBool;
   int i = 0;
   
   void Start () 
@@ -41,7 +41,7 @@ public class HeliCamera : MonoBehaviour {
     }
 
     // Each request advances one view and is then cleared.
-    if(object.Equals(camBool, true))
+    if(camBool)
     {
       i++;
       if(i == 4)
